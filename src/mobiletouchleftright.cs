@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class mobiletouchleftright : MonoBehaviour {
+	
+	private bool _isMove;
+	private PlayerControl anotherscript;
+
+	// Use this for initialization
+	void Start () {
+		anotherscript = GameObject.FindGameObjectWithTag ("Player").GetComponent <PlayerControl>();
+	}
+
+	void update () {
+
+	}
+
+
+	/// <summary>
+	/// Holding sets horizontal input to 1 (right), and release resets it to 0.
+	/// </summary>
+	public void OnPointerDown() {
+		_isMove = true;
+		anotherscript.h = 1;
+	}
+
+	public void OnPointerUp() {
+		_isMove = false;
+		anotherscript.h = 0;
+	}
+}

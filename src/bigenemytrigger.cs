@@ -29,9 +29,9 @@ public class bigenemytrigger : MonoBehaviour {
 
 			// The enemy appears 30 units right of this trigger, at height 10.
 			Vector3 bigenemypos = new Vector3 (this.transform.position.x+30,10,0);
-			Instantiate (bigenemy, bigenemypos, this.transform.rotation);
 			bigenemyscript.moveSpeed = enemyspeed;
 			bigenemyscript.HP = enemypower;
+			Instantiate (bigenemy, bigenemypos, this.transform.rotation);
 			bigenemyexist = true;
 		}
 	}

@@ -32,12 +32,12 @@ public class shooting : MonoBehaviour {
 	public int nooftechniquesused ;
 	// Use this for initialization
 	void Start () {
-		// Copies the shared count into the inspector field once at start.
+		// Copies the shared count into the inspector field; Update keeps it current.
 		nooftechniquesused = nooffourthused;
 		anotherscript = GameObject.FindGameObjectWithTag ("Gun").GetComponent <Gun>();
 	}
 
-	void update () {
+	void Update () {
 
 		nooftechniquesused = nooffourthused;
 

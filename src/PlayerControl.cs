@@ -8,7 +8,7 @@ public class PlayerControl : MonoBehaviour {
 
 	public float maxSpeed = 5f;				// The fastest the player can travel in the x axis.
 	public float jumpSpeed = 8f;			// The upward speed of a jump.
-	public float fallSpeed = 20f;			// How fast the player falls back while off the ground.
+	public float fallSpeed = 20f;			// Upward speed lost each second while off the ground.
 
 	private Transform groundCheck;			// A position marking where to check if the player is grounded.
 	private Rigidbody2D body;

@@ -54,11 +54,12 @@ public class Datasaver : MonoBehaviour {
 
 		}
 
-		// Each unlock loads its scene once. All three paths are checked before any pair.
+		// Each unlock loads its scene once. All three paths finished loads 31 and marks every pair
+		// done, so no pair scene replaces it.
 		if (y >=1 && z >= 1 && x >= 1&&!l4) {
 
 			Application.LoadLevel("31");
-			l4=true;
+			l1 = l2 = l3 = l4 = true;
 				}
 
 		if (x >= 1 && y >= 1&&!l1) {

@@ -77,7 +77,8 @@ public class GameTests
 		Assert.Equal(new[] { "10" }, loads);
 		Application.LoadLevel("29");
 		Engine.Frames(2);
-		Assert.Equal(new[] { "10", "31", "20", "30" }, loads);
+		Assert.Equal(new[] { "10", "31" }, loads);
+		Assert.Equal("31", Scene);
 		new GameObject("second").AddComponent<Datasaver>();
 		Engine.Frame();
 		Assert.Single(Object.FindObjectsOfType<Datasaver>());

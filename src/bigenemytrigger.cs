@@ -29,9 +29,11 @@ public class bigenemytrigger : MonoBehaviour {
 
 			// The enemy appears 30 units right of this trigger, at height 10.
 			Vector3 bigenemypos = new Vector3 (this.transform.position.x+30,10,0);
+			bigenemyobject = Instantiate (bigenemy, bigenemypos, this.transform.rotation);
+			bigenemyscript = bigenemyobject.GetComponent<Enemy>();
 			bigenemyscript.moveSpeed = enemyspeed;
 			bigenemyscript.HP = enemypower;
-			Instantiate (bigenemy, bigenemypos, this.transform.rotation);
+			bigenemyscript.health = enemypower;
 			bigenemyexist = true;
 		}
 	}

@@ -159,6 +159,8 @@ public class GameTests
 		Assert.Equal(7, big.health);
 		Assert.Equal(0.5f, big.moveSpeed);
 		Assert.Equal(10, big.transform.position.y);
+		Assert.Equal(2, trigger.bigenemy.GetComponent<Enemy>().HP);
+		Assert.Equal(2f, trigger.bigenemy.GetComponent<Enemy>().moveSpeed);
 	}
 
 	[Fact]

@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
-Application.dataPath = args.Length > 0 ? args[0] : Directory.GetCurrentDirectory();
-Directory.CreateDirectory(Application.dataPath);
+Application.persistentDataPath = args.Length > 0 ? args[0] : Directory.GetCurrentDirectory();
+Directory.CreateDirectory(Application.persistentDataPath);
 Scenes.Register();
 
 Application.LoadLevel(0);
@@ -52,7 +52,7 @@ Report("waited on the panel");
 Engine.Press(KeyCode.Escape);
 Engine.Frame();
 Report("pressed Escape");
-Console.WriteLine("score.dat: " + File.ReadAllText(Path.Combine(Application.dataPath, "score.dat")));
+Console.WriteLine("score.dat: " + File.ReadAllText(Path.Combine(Application.persistentDataPath, "score.dat")));
 
 void Press(dynamic button, int frames)
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Stores the score and level unlock values as JSON in score.dat under Application.dataPath.
+/// Stores the score and level unlock values as JSON in score.dat under Application.persistentDataPath.
 /// </summary>
 public class saveandloaddata : MonoBehaviour {
 	public int Score;
@@ -111,17 +111,17 @@ public class saveandloaddata : MonoBehaviour {
         data.level9 = level9;
         data.level10 = level10;
         data.levelsnumbers = levelsnumbers;
-        File.WriteAllText(Application.dataPath + "/score.dat", JsonUtility.ToJson(data));
+        File.WriteAllText(Application.persistentDataPath + "/score.dat", JsonUtility.ToJson(data));
     }
     public void Load()
     {
         // With no file or text JsonUtility rejects, every field keeps its current value.
-        if (File.Exists(Application.dataPath + "/score.dat"))
+        if (File.Exists(Application.persistentDataPath + "/score.dat"))
         {
             ScoreData d = null;
             try
             {
-                d = JsonUtility.FromJson<ScoreData>(File.ReadAllText(Application.dataPath + "/score.dat"));
+                d = JsonUtility.FromJson<ScoreData>(File.ReadAllText(Application.persistentDataPath + "/score.dat"));
             }
             catch (System.ArgumentException)
             {

@@ -17,7 +17,7 @@ public class GameTests
 	{
 		Engine.Reset();
 		Scenes.Register();
-		Application.dataPath = Directory.CreateTempSubdirectory().FullName;
+		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		shooting.nooffourthused = 3;
 		Application.LoadLevel("story select");
 		Engine.Frame();
@@ -109,13 +109,13 @@ public class GameTests
 		Engine.Press(KeyCode.Escape);
 		Engine.Frame();
 		Assert.True(Engine.quit);
-		string file = Path.Combine(Application.dataPath, "score.dat");
+		string file = Path.Combine(Application.persistentDataPath, "score.dat");
 		Assert.Contains("\"level4\":1", File.ReadAllText(file));
 
-		string folder = Application.dataPath;
+		string folder = Application.persistentDataPath;
 		Engine.Reset();
 		Scenes.Register();
-		Application.dataPath = folder;
+		Application.persistentDataPath = folder;
 		Application.LoadLevel("story select");
 		Engine.Frame();
 		Assert.Equal(1, Find<Levelno>().x[3]);

@@ -131,7 +131,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>The folder that the host's part sets.</summary>
-		public static string dataPath = ".";
+		public static string persistentDataPath = ".";
 		public static int loadedLevel { get { return Engine.scenes.IndexOf(Engine.activeScene); } }
 
 		public static void LoadLevel(string name) { Engine.Load(name); }

@@ -3,11 +3,11 @@ using UnityEngine;
 public class LeftANdroid : MonoBehaviour {
 	
 	private bool _isMove;
-	private PlayerControl anotherscript;
+	private PlayerControl playercontrol;
 
 	// Use this for initialization
 	void Start () {
-		anotherscript = GameObject.FindGameObjectWithTag ("Player").GetComponent <PlayerControl>();
+		playercontrol = GameObject.FindGameObjectWithTag ("Player").GetComponent <PlayerControl>();
 	}
 
 	void update () {
@@ -20,11 +20,11 @@ public class LeftANdroid : MonoBehaviour {
 	/// </summary>
 	public void OnPointerDown() {
 		_isMove = true;
-		anotherscript.h = -1;
+		playercontrol.h = -1;
 	}
 
 	public void OnPointerUp() {
 		_isMove = false;
-		anotherscript.h = 0;
+		playercontrol.h = 0;
 	}
 }

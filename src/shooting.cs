@@ -13,7 +13,7 @@ public class shooting : MonoBehaviour {
 
 	public bool shootclick;
 
-	private Gun anotherscript;
+	private Gun gunscript;
 
 	public hithand hithandscript;
 
@@ -34,7 +34,7 @@ public class shooting : MonoBehaviour {
 	void Start () {
 		// Copies the shared count into the inspector field; Update keeps it current.
 		nooftechniquesused = nooffourthused;
-		anotherscript = GameObject.FindGameObjectWithTag ("Gun").GetComponent <Gun>();
+		gunscript = GameObject.FindGameObjectWithTag ("Gun").GetComponent <Gun>();
 	}
 
 	void Update () {
@@ -54,8 +54,8 @@ public class shooting : MonoBehaviour {
 	public void OnPointerDown() {
 
 		if (shootanimation1) {
-			if (anotherscript != null) {
-				anotherscript.shoot = true;
+			if (gunscript != null) {
+				gunscript.shoot = true;
 			}
 			if (hithandscript != null) {
 				hithandscript.shoot = true;
@@ -106,8 +106,8 @@ public class shooting : MonoBehaviour {
 	/// </summary>
 	public void OnPointerUp() {
 		if (shootanimation1) {
-			if (anotherscript != null) {
-				anotherscript.shoot = false;
+			if (gunscript != null) {
+				gunscript.shoot = false;
 			}
 			if (hithandscript != null) {
 				hithandscript.shoot = false;

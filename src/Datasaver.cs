@@ -9,10 +9,10 @@ public class Datasaver : MonoBehaviour {
 	public int y;
 	public int z;
 
-	private bool l1;
-	private bool l2;
-	private bool l3;
-	private bool l4;
+	private bool scene10loaded;
+	private bool scene20loaded;
+	private bool scene30loaded;
+	private bool scene31loaded;
 
 	private static Datasaver _instance;
 
@@ -56,28 +56,28 @@ public class Datasaver : MonoBehaviour {
 
 		// Each unlock loads its scene once. All three paths finished loads 31 and marks every pair
 		// done, so no pair scene replaces it.
-		if (y >=1 && z >= 1 && x >= 1&&!l4) {
+		if (y >=1 && z >= 1 && x >= 1&&!scene31loaded) {
 
 			Application.LoadLevel("31");
-			l1 = l2 = l3 = l4 = true;
+			scene10loaded = scene20loaded = scene30loaded = scene31loaded = true;
 				}
 
-		if (x >= 1 && y >= 1&&!l1) {
+		if (x >= 1 && y >= 1&&!scene10loaded) {
 
 			Application.LoadLevel("10");
-			l1=true;
+			scene10loaded=true;
 		}
 
-		if (x >= 1 && z >= 1&&!l2) {
+		if (x >= 1 && z >= 1&&!scene20loaded) {
 
 			Application.LoadLevel("20");
-			l2=true;
+			scene20loaded=true;
 		}
 
-		if (y >= 1 && z >= 1&&!l3) {
+		if (y >= 1 && z >= 1&&!scene30loaded) {
 
 				Application.LoadLevel("30");
-			l3=true;
+			scene30loaded=true;
 		}
 
 	}

@@ -124,8 +124,8 @@ public class Enemy : MonoBehaviour {
 
     public void Death()
 	{
-        SpriteRenderer[] spritesInChildred = GetComponentsInChildren<SpriteRenderer>();
-        foreach (SpriteRenderer s in spritesInChildred)
+        SpriteRenderer[] spritesInChildren = GetComponentsInChildren<SpriteRenderer>();
+        foreach (SpriteRenderer s in spritesInChildren)
             s.enabled = false;
 
         ren.enabled = true;

@@ -44,20 +44,20 @@ public class Levelno : MonoBehaviour {
         DontDestroyOnLoad(gameObject);
 
         // Inspector values in x and y are discarded, so both arrays always start at zero.
-        for (int size = 0; size < x.Length; size++)
+        for (int i = 0; i < x.Length; i++)
         {
-            x[size] = 0;
+            x[i] = 0;
         }
 
         // All completion panels start hidden.
-        for (int size = 0; size < canvaslevels.Length; size++)
+        for (int i = 0; i < canvaslevels.Length; i++)
         {
-            canvaslevels[size].GetComponent<Canvas>().enabled = false;
+            canvaslevels[i].GetComponent<Canvas>().enabled = false;
         }
 
-        for (int size = 0; size < y.Length; size++)
+        for (int i = 0; i < y.Length; i++)
         {
-            y[size] = 0;
+            y[i] = 0;
         }
     }
     void Update()

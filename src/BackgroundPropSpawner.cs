@@ -14,7 +14,7 @@ public class BackgroundPropSpawner : MonoBehaviour {
 
 	void Spawn () {
 		Vector3 spawnPos = new Vector3 (rightSpawnPosX, transform.position.y, 0);
-		Rigidbody2D prop = Instantiate (backgroundProp, spawnPos, Quaternion.identity) as Rigidbody2D;
+		Rigidbody2D prop = Instantiate (backgroundProp, spawnPos, Quaternion.identity);
 		prop.velocity = new Vector2 (-speed, 0);
 		Invoke ("Spawn", spawnTime);
 	}

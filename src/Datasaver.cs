@@ -35,13 +35,10 @@ public class Datasaver : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
-		Scene scene = SceneManager.GetActiveScene ();
-		string name = scene.name;
 
 		// Reaching scene 9, 19 or 29 marks that story path finished, and the mark persists with
 		// this object.
-		switch (name) {
+		switch (SceneManager.GetActiveScene ().name) {
 		case "9":
 			x = 1;
 			break;

@@ -36,7 +36,6 @@ public class Enemy : MonoBehaviour {
 	    ren = transform.Find("body").GetComponent<SpriteRenderer>();
 	    frontCheck = transform.Find("frontCheck").transform;
 	    score = GameObject.Find("Score").GetComponent<Score>();
-        AudioSource audio = GetComponent<AudioSource>();
 
         sourcesound = GetComponent<AudioSource>();
         player = GameObject.FindGameObjectWithTag("Player");

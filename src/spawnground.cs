@@ -87,17 +87,15 @@ public class spawnground : MonoBehaviour {
 
 					// The camera stops 18 units past that point. Props spawn 50 units past it, and
 					// pickups drop up to it.
-					Vector2 maxXAndY = new Vector2(bpos.x+18,bpos.x+18);
-					camerafollowscript.maxXAndY = maxXAndY;
+					camerafollowscript.maxXAndY = new Vector2(bpos.x+18,bpos.x+18);
 
 					busscript.rightSpawnPosX = bpos.x+50;
 					carscript.rightSpawnPosX = bpos.x+50;
 					swanscript.rightSpawnPosX = bpos.x+50;
 
-					Vector3 enemypos = new Vector3(bpos.x+10,40,0);
 					// Moves this object right by bpos.x + 10, and its trigger loads the next scene
 					// by build index.
-					this.transform.position += new Vector3(enemypos.x,0,0);
+					this.transform.position += new Vector3(bpos.x+10,0,0);
 
 					pickupscript.dropRangeRight = bpos.x;
 				}

@@ -1,5 +1,5 @@
-// One short test a job, through the scripts as the game joins them: the example's scenes, frames
-// run by the stand-in's loop, buttons pressed and colliders placed so that they meet.
+// Tests of the scripts as the game joins them: the example's scenes, frames run by the stand-in's
+// loop, buttons pressed and colliders placed so that they meet.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
